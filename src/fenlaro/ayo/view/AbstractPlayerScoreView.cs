@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using robotlegs.bender.platforms.unity.extensions.mediatorMap.impl;
-using InjectedMediator.extensions.injectedMediator.api;
 using fenlaro.ayo.events;
 using robotlegs.bender.extensions.eventDispatcher.api;
 using robotlegs.bender.extensions.eventDispatcher.impl;

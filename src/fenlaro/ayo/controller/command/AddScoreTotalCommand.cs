@@ -3,7 +3,6 @@ using fenlaro.ayo.service;
 using robotlegs.bender.extensions.commandCenter.api;
 using robotlegs.bender.extensions.eventDispatcher.api;
 using fenlaro.ayo.model;
-using fenlaro.extensions.social.api.vo;
 
 namespace fenlaro.ayo.controller.command
 {
