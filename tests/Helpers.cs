@@ -1,6 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using robotlegs.bender.bundles;
+using robotlegs.bender.extensions.eventDispatcher.api;
+using robotlegs.bender.framework.api;
+using robotlegs.bender.framework.impl;
+using robotlegs.bender.platforms.unity.extensions.contextview.impl;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +51,54 @@ namespace Ayo.Tests
 				Set(c, f.field, f.value);
 			go.SetActive(active);
 			return c;
+		}
+
+		protected IContext context;
+		protected IEventDispatcher dispatcher;
+		protected GameObject root;
+
+		/// <summary>
+		/// A context on the Unity MVCS bundle, rooted on a new GameObject, with the given extensions
+		/// installed and configs configured; its watcher initializes it in the first frame.
+		/// </summary>
+		protected void Start(params Type[] types)
+		{
+			root = new GameObject("root");
+			context = new Context().Install(typeof(UnityMVCSBundle));
+			foreach (var type in types)
+				if (typeof(IExtension).IsAssignableFrom(type))
+					context.Install(type);
+				else
+					context.Configure(type);
+			context.Configure(new TransformContextView(root.transform));
+			dispatcher = context.injector.GetInstance<IEventDispatcher>();
+			Host.Frame(0.02f);
+		}
+
+		protected T Get<T>()
+		{
+			return context.injector.GetInstance<T>();
+		}
+
+		/// <summary>
+		/// The events of the given types that reach the context from now on.
+		/// </summary>
+		protected List<IEvent> Record(params Enum[] types)
+		{
+			var seen = new List<IEvent>();
+			foreach (var type in types)
+				dispatcher.AddEventListener(type, seen.Add);
+			return seen;
+		}
+
+		/// <summary>
+		/// A new GameObject under the context's root.
+		/// </summary>
+		protected GameObject Child(string name, params Type[] types)
+		{
+			var go = new GameObject(name, types);
+			go.transform.SetParent(root.transform);
+			return go;
 		}
 
 		/// <summary>

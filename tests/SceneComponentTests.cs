@@ -182,6 +182,50 @@ namespace Ayo.Tests
 			Assert.False(home.activeSelf);
 		}
 
+		[Fact]
+		public void InstructionsButtonPagesThroughAndOpensHomePastEitherEnd()
+		{
+			var root = new GameObject("switcher");
+			var home = Panel(root, "home");
+			var panel = Panel(root, "instructions");
+			var panels = System.Array.CreateInstance(typeof(PanelSwitcher).GetNestedType("Panel", System.Reflection.BindingFlags.NonPublic), 2);
+			panels.SetValue(Entry("home", home), 0);
+			panels.SetValue(Entry("instructions", panel), 1);
+			var switcher = Add<PanelSwitcher>(root, ("panels", panels));
+			Sprite picture = new Sprite(), homeSprite = new Sprite(), arrow = new Sprite();
+			var text = new GameObject("text", typeof(Text)).GetComponent<Text>();
+			var image = new GameObject("image", typeof(Image)).GetComponent<Image>();
+			var animator = new GameObject("animation", typeof(Animator)).GetComponent<Animator>();
+			Button back = Arrow("back", arrow), next = Arrow("next", arrow);
+			Add<InstructionsButton>(panel, ("_text", text), ("_instructions", new[] { "one", "two" }), ("_sprites", new[] { picture }),
+				("_animations", new[] { "spin", "" }), ("backButton", back), ("nextButton", next), ("homeSprite", homeSprite),
+				("panelSwitcher", switcher), ("imageHolder", image), ("animator", animator));
+			Host.Frame(0.02f);
+
+			switcher.OpenPanel("instructions");
+			Assert.Equal(new object[] { "one", picture, true, "spin", homeSprite, arrow }, new object[] { text.text, image.sprite, image.enabled, animator.state, back.image.sprite, next.image.sprite });
+			next.onClick.Invoke();
+			Assert.Equal(new object[] { "two", false, false, arrow, homeSprite }, new object[] { text.text, image.enabled, animator.gameObject.activeSelf, back.image.sprite, next.image.sprite });
+			next.onClick.Invoke();
+			Host.Advance(1);
+			Assert.True(home.activeSelf);
+			Assert.False(panel.activeSelf);
+
+			switcher.OpenPanel("instructions");
+			Assert.Equal("one", text.text);
+			back.onClick.Invoke();
+			Host.Advance(1);
+			Assert.False(panel.activeSelf);
+		}
+
+		static Button Arrow(string name, Sprite sprite)
+		{
+			var button = new GameObject(name, typeof(Button), typeof(Image)).GetComponent<Button>();
+			button.image = button.GetComponent<Image>();
+			button.image.sprite = sprite;
+			return button;
+		}
+
 		static GameObject Panel(GameObject root, string name)
 		{
 			var panel = new GameObject(name, typeof(RectTransform));

@@ -56,7 +56,8 @@ namespace UnityEngine
 		/// </summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
-			return a + (b - a) * Math.Clamp(t, 0, 1);
+			t = Math.Clamp(t, 0, 1);
+			return a * (1 - t) + b * t;
 		}
 
 		public override string ToString()
@@ -100,7 +101,7 @@ namespace UnityEngine
 		public static Color Lerp(Color x, Color y, float t)
 		{
 			t = Math.Clamp(t, 0, 1);
-			return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
+			return new Color(x.r * (1 - t) + y.r * t, x.g * (1 - t) + y.g * t, x.b * (1 - t) + y.b * t, x.a * (1 - t) + y.a * t);
 		}
 	}
 

@@ -1,0 +1,13 @@
+namespace dorlavan.extensions.pagecontroller.api {
+
+	public interface IPageControllerHistoryModel {
+
+		object[] History { get; }
+
+		void AddHistory(object page);
+
+		object PopHistory();
+
+	}
+
+}
