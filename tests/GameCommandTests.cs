@@ -39,6 +39,7 @@ namespace Ayo.Tests
 				mediatorMap.Map<GamePanelView>().ToMediator<GamePanelMediator>();
 				commandMap.Map(BoardEvent.Type.REQUEST_LOAD).ToCommand<LoadBoardCommand>();
 				commandMap.Map(AyoActionEvent.Type.USE_WELL).ToCommand<UseWellCommand>().WithGuards(typeof(AyoNotGameoverGuard), typeof(AyoNotPausedGuard));
+				commandMap.Map(GameEvent.Type.GAME_OVER).ToCommand<AddScoreTotalCommand>();
 				commandMap.Map(PausedEvent.Type.TOGGLE_PAUSE).ToCommand<PauseCommand>();
 				commandMap.Map(PausedEvent.Type.PAUSE).ToCommand<PauseCommand>();
 				commandMap.Map(PausedEvent.Type.UNPAUSE).ToCommand<PauseCommand>();

@@ -1,0 +1,30 @@
+using System;
+using fenlaro.ayo.events;
+using fenlaro.ayo.model;
+using fenlaro.ayo.service;
+using fenlaro.extensions.social;
+using fenlaro.extensions.social.api;
+using Xunit;
+
+namespace Ayo.Tests
+{
+	public class SocialTests : EngineTest
+	{
+		[Fact]
+		public void AtGameOverThePotGoesToTheTotalWhichTheLeaderboardKeepsAndShows()
+		{
+			Environment.SetEnvironmentVariable("AYO_GOOGLE_PLAYER", "Ada");
+			Start(typeof(GooglePlayExtension), typeof(SocialExtension), typeof(GameCommandTests.GameConfig));
+			Assert.True(Get<ISocialService>().LoggedIn);
+			Get<ISocialService>().SetDefaultLeaderboard("totals");
+			var board = Get<AyoGame>().board;
+			board.player1Pot.seeds = 7;
+			dispatcher.Dispatch(new GameEvent(GameEvent.Type.GAME_OVER));
+			board.player1Pot.seeds = 5;
+			dispatcher.Dispatch(new GameEvent(GameEvent.Type.GAME_OVER));
+			Assert.Equal(12, Get<AyoModel>().TotalScore);
+			var shown = Output(() => dispatcher.Dispatch(new SocialLeaderboardEvent(SocialLeaderboardEvent.Type.SHOW_LEADERBOARD)));
+			Assert.Contains("totals: 12, 7", shown);
+		}
+	}
+}
