@@ -37,6 +37,8 @@ namespace Ayo.Tests
 				mediatorMap.Map<IWellView>().ToMediator<WellMediator>();
 				mediatorMap.Map<PlayerIndicatorView>().ToMediator<PlayerIndicatorMediator>();
 				mediatorMap.Map<GamePanelView>().ToMediator<GamePanelMediator>();
+				mediatorMap.Map<MenuView>().ToMediator<MenuMediator>();
+				mediatorMap.Map<GameOverPanel>().ToMediator<GameOverPanelMediator>();
 				commandMap.Map(BoardEvent.Type.REQUEST_LOAD).ToCommand<LoadBoardCommand>();
 				commandMap.Map(AyoActionEvent.Type.USE_WELL).ToCommand<UseWellCommand>().WithGuards(typeof(AyoNotGameoverGuard), typeof(AyoNotPausedGuard));
 				commandMap.Map(GameEvent.Type.GAME_OVER).ToCommand<AddScoreTotalCommand>();
