@@ -1,14 +1,9 @@
 using System.Linq;
-using fenlaro.ayo.controller.command;
 using fenlaro.ayo.events;
 using fenlaro.ayo.model;
 using fenlaro.ayo.service;
 using fenlaro.ayo.view;
-using fenlaro.ayo.view.mediator;
 using fenlaro.ayo.vo;
-using robotlegs.bender.extensions.eventCommandMap.api;
-using robotlegs.bender.extensions.mediatorMap.api;
-using robotlegs.bender.framework.api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,41 +12,10 @@ namespace Ayo.Tests
 {
 	public class GameCommandTests : EngineTest
 	{
-		/// <summary>
-		/// The game's mappings, as AyoGameConfig makes them.
-		/// </summary>
-		public class GameConfig : IConfig
-		{
-			[Inject]
-			public IEventCommandMap commandMap;
-			[Inject]
-			public IInjector injector;
-			[Inject]
-			public IMediatorMap mediatorMap;
-
-			public void Configure()
-			{
-				injector.Map<AyoGame>().ToValue(new AyoGame());
-				injector.Map<AyoModel>().AsSingleton();
-				mediatorMap.Map<ITotalView>().ToMediator<TotalMediator>();
-				mediatorMap.Map<IWellView>().ToMediator<WellMediator>();
-				mediatorMap.Map<PlayerIndicatorView>().ToMediator<PlayerIndicatorMediator>();
-				mediatorMap.Map<GamePanelView>().ToMediator<GamePanelMediator>();
-				mediatorMap.Map<MenuView>().ToMediator<MenuMediator>();
-				mediatorMap.Map<GameOverPanel>().ToMediator<GameOverPanelMediator>();
-				commandMap.Map(BoardEvent.Type.REQUEST_LOAD).ToCommand<LoadBoardCommand>();
-				commandMap.Map(AyoActionEvent.Type.USE_WELL).ToCommand<UseWellCommand>().WithGuards(typeof(AyoNotGameoverGuard), typeof(AyoNotPausedGuard));
-				commandMap.Map(GameEvent.Type.GAME_OVER).ToCommand<AddScoreTotalCommand>();
-				commandMap.Map(PausedEvent.Type.TOGGLE_PAUSE).ToCommand<PauseCommand>();
-				commandMap.Map(PausedEvent.Type.PAUSE).ToCommand<PauseCommand>();
-				commandMap.Map(PausedEvent.Type.UNPAUSE).ToCommand<PauseCommand>();
-			}
-		}
-
 		[Fact]
 		public void AMoveIsAnsweredWithItsMovesAndTheComputersReplyUnlessOverOrPaused()
 		{
-			Start(typeof(GameConfig));
+			StartGame();
 			var game = Get<AyoGame>();
 			var moves = Record(AyoMovesEvent.Type.RECIEVED_MOVES_LIST);
 			dispatcher.Dispatch(new AyoActionEvent(AyoActionEvent.Type.USE_WELL, 0));
@@ -78,7 +42,7 @@ namespace Ayo.Tests
 		[Fact]
 		public void TheScoreTurnAndPanelMediatorsPassOnWhatTheyAreGiven()
 		{
-			Start(typeof(GameConfig));
+			StartGame();
 			var well = Child("P2Well3");
 			Add<WellTextView>(well, ("_player", 2), ("_wellIndex", 3));
 			var total = Child("P1Total");

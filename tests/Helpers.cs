@@ -22,21 +22,13 @@ namespace Ayo.Tests
 		protected EngineTest()
 		{
 			Host.Reset();
+			Environment.SetEnvironmentVariable("AYO_GOOGLE_PLAYER", null);
+			Environment.SetEnvironmentVariable("AYO_FACEBOOK_USER", null);
 		}
 
-		/// <summary>
-		/// Sets a field, private or inherited, as the editor sets a serialized field.
-		/// </summary>
 		public static void Set(object target, string field, object value)
 		{
-			for (var t = target.GetType(); t != null; t = t.BaseType) {
-				var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (f != null) {
-					f.SetValue(target, value);
-					return;
-				}
-			}
-			throw new ArgumentException(field);
+			Scene.Set(target, field, value);
 		}
 
 		/// <summary>
@@ -73,6 +65,25 @@ namespace Ayo.Tests
 			context.Configure(new TransformContextView(root.transform));
 			dispatcher = context.injector.GetInstance<IEventDispatcher>();
 			Host.Frame(0.02f);
+		}
+
+		/// <summary>
+		/// The example's scene, started with the menu open; the context is Main's.
+		/// </summary>
+		protected void StartGame()
+		{
+			root = Scene.Build();
+			Host.Advance(0.1f);
+			context = (IContext)typeof(fenlaro.ayo.Main).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(root.GetComponent<fenlaro.ayo.Main>());
+			dispatcher = Get<IEventDispatcher>();
+		}
+
+		/// <summary>
+		/// A typed click, as the example takes it.
+		/// </summary>
+		protected static void Click(string name)
+		{
+			Program.Command("click " + name);
 		}
 
 		protected T Get<T>()

@@ -163,10 +163,7 @@ namespace Ayo.Tests
 			var button = new GameObject("button");
 			button.transform.SetParent(home.transform);
 			Add<PanelButton>(button, ("_panelName", "instructions"));
-			var panels = System.Array.CreateInstance(typeof(PanelSwitcher).GetNestedType("Panel", System.Reflection.BindingFlags.NonPublic), 2);
-			panels.SetValue(Entry("home", home), 0);
-			panels.SetValue(Entry("instructions", instructions), 1);
-			Add<PanelSwitcher>(root, ("panels", panels));
+			Add<PanelSwitcher>(root, ("panels", Scene.Panels(("home", home), ("instructions", instructions))));
 			Host.Advance(1);
 			Assert.True(home.activeSelf);
 			Assert.False(instructions.activeSelf);
@@ -188,10 +185,7 @@ namespace Ayo.Tests
 			var root = new GameObject("switcher");
 			var home = Panel(root, "home");
 			var panel = Panel(root, "instructions");
-			var panels = System.Array.CreateInstance(typeof(PanelSwitcher).GetNestedType("Panel", System.Reflection.BindingFlags.NonPublic), 2);
-			panels.SetValue(Entry("home", home), 0);
-			panels.SetValue(Entry("instructions", panel), 1);
-			var switcher = Add<PanelSwitcher>(root, ("panels", panels));
+			var switcher = Add<PanelSwitcher>(root, ("panels", Scene.Panels(("home", home), ("instructions", panel))));
 			Sprite picture = new Sprite(), homeSprite = new Sprite(), arrow = new Sprite();
 			var text = new GameObject("text", typeof(Text)).GetComponent<Text>();
 			var image = new GameObject("image", typeof(Image)).GetComponent<Image>();
@@ -230,16 +224,7 @@ namespace Ayo.Tests
 		{
 			var panel = new GameObject(name, typeof(RectTransform));
 			panel.transform.SetParent(root.transform);
-			panel.transform.position = new Vector3(0, 540, 0);
 			return panel;
-		}
-
-		static object Entry(string name, GameObject panel)
-		{
-			var entry = System.Activator.CreateInstance(typeof(PanelSwitcher).GetNestedType("Panel", System.Reflection.BindingFlags.NonPublic), true);
-			Set(entry, "name", name);
-			Set(entry, "rect", panel.transform);
-			return entry;
 		}
 	}
 }

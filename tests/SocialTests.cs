@@ -2,7 +2,6 @@ using System;
 using fenlaro.ayo.events;
 using fenlaro.ayo.model;
 using fenlaro.ayo.service;
-using fenlaro.extensions.social;
 using fenlaro.extensions.social.api;
 using Xunit;
 
@@ -11,10 +10,10 @@ namespace Ayo.Tests
 	public class SocialTests : EngineTest
 	{
 		[Fact]
-		public void AtGameOverThePotGoesToTheTotalWhichTheLeaderboardKeepsAndShows()
+		public void AtGameOverThePotGoesToTheTotalWhichTheMenusLeaderboardShows()
 		{
 			Environment.SetEnvironmentVariable("AYO_GOOGLE_PLAYER", "Ada");
-			Start(typeof(GooglePlayExtension), typeof(SocialExtension), typeof(GameCommandTests.GameConfig));
+			StartGame();
 			Assert.True(Get<ISocialService>().LoggedIn);
 			Get<ISocialService>().SetDefaultLeaderboard("totals");
 			var board = Get<AyoGame>().board;
@@ -23,8 +22,7 @@ namespace Ayo.Tests
 			board.player1Pot.seeds = 5;
 			dispatcher.Dispatch(new GameEvent(GameEvent.Type.GAME_OVER));
 			Assert.Equal(12, Get<AyoModel>().TotalScore);
-			var shown = Output(() => dispatcher.Dispatch(new SocialLeaderboardEvent(SocialLeaderboardEvent.Type.SHOW_LEADERBOARD)));
-			Assert.Contains("totals: 12, 7", shown);
+			Assert.Contains("totals: 12, 7", Output(() => Click("Leaderboard")));
 		}
 	}
 }

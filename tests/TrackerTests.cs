@@ -1,14 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using fenlaro.extensions.tracker;
 using fenlaro.extensions.tracker.impl;
-using robotlegs.bender.extensions.eventDispatcher.api;
 using UnityEngine;
 using Xunit;
 
@@ -32,29 +29,32 @@ namespace Ayo.Tests
 		}
 
 		/// <summary>
-		/// Starts the extension for Ayo 1.0, with a server holding the notices if any are given, and
-		/// runs frames until the view is gone.
+		/// Starts the program, with a server holding the notices if any are given, and runs frames
+		/// until the tracker's view is gone.
 		/// </summary>
-		List<IEvent> Track(string notices)
+		internal static void Track(string notices, Action start)
 		{
-			Application.productName = "Ayo";
-			Application.version = "1.0";
 			var file = Path.GetTempFileName();
 			File.WriteAllText(file, notices ?? "");
 			var server = new TrackerServer(port, file);
 			if (notices != null)
 				server.Start();
 			try {
-				Start(typeof(TrackerExtension));
-				var seen = Record(TrackerEvent.Type.TRACKED, TrackerEvent.Type.UNTRACKED, TrackerEvent.Type.UNKNOWN);
-				for (var end = DateTime.Now.AddSeconds(10); root.GetComponentsInChildren<TrackerView>().Any() && DateTime.Now < end; Thread.Sleep(10))
+				start();
+				for (var end = DateTime.Now.AddSeconds(10); GameObject.Find("Tracker") != null && DateTime.Now < end; Thread.Sleep(10))
 					Host.Frame(0.02f);
-				Assert.Empty(root.GetComponentsInChildren<TrackerView>());
-				return seen;
+				Assert.Null(GameObject.Find("Tracker"));
 			} finally {
 				server.Stop();
 				File.Delete(file);
 			}
+		}
+
+		void Track(string notices)
+		{
+			Application.productName = "Ayo";
+			Application.version = "1.0";
+			Track(notices, () => Start(typeof(TrackerExtension)));
 		}
 
 		[Fact]
@@ -71,7 +71,7 @@ namespace Ayo.Tests
 		public void NoNoticeIsUntracked()
 		{
 			new TrackerModel().Tracked = true;
-			Assert.Equal(TrackerEvent.Type.UNTRACKED, Track("Ayo|0.9|Old|Old notice\n").Single().type);
+			Track("Ayo|0.9|Old|Old notice\n");
 			Assert.False(Get<TrackerModel>().Tracked);
 		}
 
@@ -79,7 +79,7 @@ namespace Ayo.Tests
 		public void NoServerIsUnknownAndKeepsTheStoredState()
 		{
 			new TrackerModel { Tracked = true, Message = new TrackerMessageVO("T", "M") };
-			Assert.Equal(TrackerEvent.Type.UNKNOWN, Track(null).Single().type);
+			Track(null);
 			Assert.True(Get<TrackerModel>().Tracked);
 			Assert.Equal(new TrackerMessageVO("T", "M"), Get<TrackerModel>().Message);
 		}

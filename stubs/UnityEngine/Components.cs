@@ -12,7 +12,7 @@ namespace UnityEngine
 		/// The first enabled camera of the scene.
 		/// </summary>
 		public static Camera main {
-			get { return Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Camera>()).FirstOrDefault(c => c.enabled); }
+			get { return FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled); }
 		}
 	}
 

@@ -28,6 +28,14 @@ namespace UnityEngine
 			Host.Destroy(obj);
 		}
 
+		/// <summary>
+		/// The components of type T on the active objects of the scene.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
+		}
+
 		public override string ToString()
 		{
 			return name + " (" + GetType().FullName + ")";

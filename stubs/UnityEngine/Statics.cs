@@ -33,6 +33,11 @@ namespace UnityEngine
 		}
 
 		public static float value { get { return (float)random.NextDouble(); } }
+
+		public static void InitState(int seed)
+		{
+			random = new System.Random(seed);
+		}
 	}
 
 	public static class Debug
