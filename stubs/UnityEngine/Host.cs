@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
 			foreach (var b in Behaviours())
 				if (b.on && !b.started) {
 					b.started = true;
@@ -64,7 +63,7 @@ namespace UnityEngine
 			Resources.assets.Clear();
 			PlayerPrefs.DeleteAll();
 			Time.timeScale = 1;
-			Time.time = fixedTime = 0;
+			fixedTime = 0;
 		}
 
 		static List<Behaviour> Behaviours()

@@ -59,11 +59,6 @@ namespace UnityEngine
 			t = Math.Clamp(t, 0, 1);
 			return a * (1 - t) + b * t;
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-		}
 	}
 
 	/// <summary>

@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1;
 		public static float deltaTime { get; internal set; }
 		public static float fixedDeltaTime { get { return 0.02f; } }
-		public static float time { get; internal set; }
 	}
 
 	public static class Random
