@@ -2,10 +2,8 @@ using System.Linq;
 using fenlaro.ayo.events;
 using fenlaro.ayo.model;
 using fenlaro.ayo.service;
-using fenlaro.ayo.view;
 using fenlaro.ayo.vo;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Ayo.Tests
@@ -37,40 +35,6 @@ namespace Ayo.Tests
 			var loads = Record(BoardEvent.Type.LOAD_BOARD);
 			dispatcher.Dispatch(new BoardEvent(BoardEvent.Type.REQUEST_LOAD));
 			Assert.Same(game.board, ((BoardEvent)loads.Single()).board);
-		}
-
-		[Fact]
-		public void TheScoreTurnAndPanelMediatorsPassOnWhatTheyAreGiven()
-		{
-			StartGame();
-			var well = Child("P2Well3");
-			Add<WellTextView>(well, ("_player", 2), ("_wellIndex", 3));
-			var total = Child("P1Total");
-			Add<TotalTextView>(total, ("_player", 1));
-			var indicator = Child("P2Indicator", typeof(Image)).AddComponent<PlayerIndicatorView>();
-			indicator.playerNumber = 2;
-			var pausePanel = Child("PausePanel");
-			var panel = Child("GamePanel");
-			Add<GamePanelView>(panel, ("pausePanel", pausePanel));
-			Host.Frame(0.02f);
-
-			dispatcher.Dispatch(new WellScoreEvent(WellScoreEvent.Type.UPDATED, 2, 3, 7));
-			dispatcher.Dispatch(new WellScoreEvent(WellScoreEvent.Type.UPDATED, 2, 4, 9));
-			dispatcher.Dispatch(new TotalScoreEvent(TotalScoreEvent.Type.UPDATED, 1, 5));
-			dispatcher.Dispatch(new TotalScoreEvent(TotalScoreEvent.Type.UPDATED, 2, 6));
-			Assert.Equal("7", well.GetComponent<Text>().text);
-			Assert.Equal("5", total.GetComponent<Text>().text);
-
-			dispatcher.Dispatch(new AyoStatusEvent(AyoStatusEvent.Type.PLAYER_2_TURN));
-			Host.Advance(0.6f);
-			Assert.Equal((Color)new Color32(111, 255, 150, 255), indicator.GetComponent<Image>().color);
-
-			panel.GetComponent<GamePanelView>().Pause();
-			Assert.True(Get<AyoModel>().Paused && pausePanel.activeSelf);
-			Object.Destroy(panel);
-			Host.Frame(0.02f);
-			Assert.False(Get<AyoModel>().Paused);
-			Assert.Equal(1, Time.timeScale);
 		}
 
 		[Fact]

@@ -58,12 +58,24 @@ namespace Ayo.Tests
 		public void StartOpensTheMenuUnderTheCanvasPlaysItsMusicAndAsksTheTracker()
 		{
 			string started = null;
-			TrackerTests.Track("Ayo|1.0|Hello|Welcome back", () => started = Output(StartGame));
+			TrackerTests.Track("Ayo|1.0|Hello|Welcome back", () => started = Output(() => StartGame()));
 			Assert.Contains("Crash reporting started", started);
 			Assert.Contains("Push notifications started", started);
 			Assert.Contains("Play music: menu (loop)", started);
 			Assert.Single(GameObject.Find("Canvas").GetComponentsInChildren<MenuView>());
 			Assert.Equal("Welcome back", new TrackerModel().Message.message);
+		}
+
+		[Fact]
+		public void AViewAlreadyUnderTheContextViewGetsItsMediatorWhenTheContextStarts()
+		{
+			StartGame(main => {
+				var early = new GameObject("Early");
+				early.transform.SetParent(main.transform);
+				Add<WellTextView>(early, ("_player", 2), ("_wellIndex", 1));
+			});
+			dispatcher.Dispatch(new WellScoreEvent(WellScoreEvent.Type.UPDATED, 2, 1, 9));
+			Assert.Equal("9", Text("Early"));
 		}
 
 		[Fact]

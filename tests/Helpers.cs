@@ -68,11 +68,13 @@ namespace Ayo.Tests
 		}
 
 		/// <summary>
-		/// The example's scene, started with the menu open; the context is Main's.
+		/// The example's scene, started with the menu open; the context is Main's. The action, if any,
+		/// is given the root before the first frame.
 		/// </summary>
-		protected void StartGame()
+		protected void StartGame(Action<GameObject> before = null)
 		{
 			root = Scene.Build();
+			before?.Invoke(root);
 			Host.Advance(0.1f);
 			context = (IContext)typeof(fenlaro.ayo.Main).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(root.GetComponent<fenlaro.ayo.Main>());
 			dispatcher = Get<IEventDispatcher>();
