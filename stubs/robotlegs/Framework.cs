@@ -83,11 +83,8 @@ namespace robotlegs.bender.framework.api
 
 	public enum LogLevel
 	{
-		FATAL,
-		ERROR,
 		WARN,
-		INFO,
-		DEBUG
+		INFO
 	}
 
 	public class InjectionMapping
