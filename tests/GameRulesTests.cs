@@ -126,6 +126,7 @@ namespace Ayo.Tests
 			var list = new List<BoardAnaysisVO> { moreWeak, fewerWeak, enemyWeak, lead };
 			list.Sort(BoardAnaysisVO.compare);
 			Assert.Equal(new object[] { "a", "d", "b", "c" }, list.Select(v => v.name));
+			Assert.Equal(0, BoardAnaysisVO.compare(fewerWeak, new BoardAnaysisVO("e", new BoardVO())));
 		}
 	}
 }

@@ -6,6 +6,7 @@ using fenlaro.ayo.service;
 using fenlaro.ayo.view;
 using fenlaro.ayo.vo;
 using fenlaro.extensions.tracker.impl;
+using robotlegs.bender.platforms.unity.extensions.viewManager.impl;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -67,7 +68,7 @@ namespace Ayo.Tests
 		}
 
 		[Fact]
-		public void AViewAlreadyUnderTheContextViewGetsItsMediatorWhenTheContextStarts()
+		public void AViewAlreadyUnderTheContextViewGetsItsMediatorAndTheWatcherReportsTheContextView()
 		{
 			StartGame(main => {
 				var early = new GameObject("Early");
@@ -76,6 +77,12 @@ namespace Ayo.Tests
 			});
 			dispatcher.Dispatch(new WellScoreEvent(WellScoreEvent.Type.UPDATED, 2, 1, 9));
 			Assert.Equal("9", Text("Early"));
+
+			object removed = null;
+			root.GetComponent<UnityViewStateWatcher>().removed += view => removed = view;
+			UnityEngine.Object.Destroy(root);
+			Host.Frame(0.02f);
+			Assert.Same(root, removed);
 		}
 
 		[Fact]

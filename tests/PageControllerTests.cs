@@ -8,6 +8,7 @@ using robotlegs.bender.extensions.commandCenter.api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using AyoPages = fenlaro.ayo.constant.Pages;
 
 namespace Ayo.Tests
 {
@@ -63,6 +64,31 @@ namespace Ayo.Tests
 			// The change command sees the history before the history command adds to it.
 			Assert.Equal(new[] { "B:0", "C:0", "A:1", "C:2", "A:2", "A:2" }, ran);
 			Assert.Equal(3, Get<IPageControllerHistoryModel>().History.Length);
+		}
+
+		[Fact]
+		public void TheStateAndTheHistoryFollowTheShownPage()
+		{
+			Start(typeof(PageControllerExtension));
+			var model = Get<IPageControllerModel>();
+			model.AddPage(AyoPages.MAIN_MENU);
+			model.AddPage(AyoPages.GAME_PAGE);
+			dispatcher.Dispatch(new PageEvent(PageEvent.Type.CHANGE_PAGE, AyoPages.MAIN_MENU));
+			var seen = Record(PageEvent.Type.ON_CHANGE_PAGE, PageEvent.Type.DESTROY_PAGE);
+
+			// The page shown, named again in another box, is not rebuilt.
+			dispatcher.Dispatch(new PageEvent(PageEvent.Type.CHANGE_PAGE, AyoPages.MAIN_MENU));
+			Assert.Empty(seen);
+			// A history back with no earlier page keeps the shown page for the history.
+			dispatcher.Dispatch(new PageHistoryEvent(PageHistoryEvent.Type.BACK));
+			dispatcher.Dispatch(new PageEvent(PageEvent.Type.NEXT_PAGE));
+			// After a step, an index update finds the page stepped to when the list shifts.
+			model.pages.Insert(0, "Intro");
+			dispatcher.Dispatch(new PageEvent(PageEvent.Type.UPDATE_INDEX));
+			Assert.Equal(AyoPages.GAME_PAGE, Get<IPageControllerStateModel>().currentPageName);
+			seen.Clear();
+			dispatcher.Dispatch(new PageHistoryEvent(PageHistoryEvent.Type.BACK));
+			Assert.Equal(AyoPages.MAIN_MENU, ((PageEvent)seen.Last()).pageName);
 		}
 
 		[Fact]

@@ -299,6 +299,8 @@ namespace fenlaro.ayo.view
 		/// </summary>
 		public void MakeHand (bool playerOne, int wellIndex, int seedsAmount, bool animateUp = true)
 		{
+			// A move that kept the turn left its empty hand behind.
+			Destroy (hand);
 			hand = new GameObject ("Hand");
 			hand.transform.parent = transform;
 			hand.transform.position = this.WellPosition (playerOne, wellIndex);

@@ -85,9 +85,13 @@ namespace fenlaro.ayo.vo
             _scoreDifference = _yourScore - _enemyScore;
 
             // A well with 3 or more seeds is strong, one with 1 or 2 is weak, and an empty well is
-            // neither. For wells 0,1,2,3,5,0 this gives strong 2 (value 8) and weak 2 (value 3).
+            // open. For wells 0,1,2,3,5,0 this gives strong 2 (value 8), weak 2 (value 3) and open 2.
             foreach (WellVO wellVO in alliedWells)
             {
+                if (wellVO.seeds == 0)
+                {
+                    _openWells++;
+                }
                 if (wellVO.seeds >= 3)
                 {
                     _strongWells++;
@@ -214,9 +218,8 @@ namespace fenlaro.ayo.vo
             {
                 return -1;
             }
-            // A full tie is settled by a coin flip and never returns 0, so equal boards can land
-            // in a different order on each sort.
-            return (UnityEngine.Random.value > 0.5f) ? 1 : -1;
+            // A full tie is equal.
+            return 0;
         }
 
         public override string ToString()

@@ -53,13 +53,13 @@ namespace dorlavan.extensions.pagecontroller.impl.model {
 		}
 		
 		/// <summary>
-		/// On an empty stack this returns null and only clears the current page.
+		/// On an empty stack this returns null and changes nothing.
 		/// </summary>
 		public object PopHistory(){
 			object lastHistoryItem = PreviousHistory;
 			
-			_currentPage = null;
 			if (_history.Count > 0) {
+				_currentPage = null;
 				_history.RemoveAt(_history.Count-1);
 			}
 			

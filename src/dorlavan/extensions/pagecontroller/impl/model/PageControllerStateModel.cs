@@ -101,7 +101,7 @@ namespace dorlavan.extensions.pagecontroller.impl.model {
 		
 		/// <summary>
 		/// Steps one entry and wraps at both ends. Example: with 3 pages, forward from index 2
-		/// gives 0, and back from 0 gives 2.
+		/// gives 0, and back from 0, or from none, gives 2.
 		/// </summary>
 		public PageEvent GotoAdjacentPage(bool goingForwards){
 		
@@ -113,10 +113,10 @@ namespace dorlavan.extensions.pagecontroller.impl.model {
 			
 			if (goingForwards && _currentPageIndex == pageControllerModel.pages.Count-1){
 				UpdateCurrentPageUsingIndex(0);
-			} else if (!goingForwards && _currentPageIndex == 0) {
+			} else if (!goingForwards && _currentPageIndex <= 0) {
 				UpdateCurrentPageUsingIndex(pageControllerModel.pages.Count-1);
 			}else {
-				_currentPageIndex += goingForwards ? 1 : -1;
+				UpdateCurrentPageUsingIndex(_currentPageIndex + (goingForwards ? 1 : -1));
 			}
 			
 			return new PageEvent(PageEvent.Type.ON_CHANGE_PAGE, currentPageName);

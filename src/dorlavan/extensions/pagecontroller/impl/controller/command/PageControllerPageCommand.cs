@@ -50,7 +50,7 @@ namespace dorlavan.extensions.pagecontroller.impl.controller.command {
 						
 						// A null name, or the page already shown, ends here and nothing is
 						// dispatched.
-						if (pageEvent.pageName == null || pageEvent.pageName == stateModel.currentPageName) {
+						if (pageEvent.pageName == null || Equals(pageEvent.pageName, stateModel.currentPageName)) {
 							return;
 						}
 						// An unknown page or occurrence leaves the state unchanged.

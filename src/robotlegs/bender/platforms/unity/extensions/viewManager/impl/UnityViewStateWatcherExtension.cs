@@ -31,7 +31,9 @@ namespace robotlegs.bender.platforms.unity.extensions.viewManager.impl
                 return null;
             }
             // Each call adds another watcher component to the object.
-            return gameObject.AddComponent<UnityViewStateWatcher>();
+            UnityViewStateWatcher watcher = gameObject.AddComponent<UnityViewStateWatcher>();
+            watcher.target = gameObject;
+            return watcher;
         }
     }
 }
