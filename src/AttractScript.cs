@@ -14,12 +14,12 @@ public class AttractScript : MonoBehaviour
 	void Update () 
 	{
 		Vector3 direction = attractedTo.transform.position - transform.position;
-		float distance = direction.sqrMagnitude;
+		float sqrDistance = direction.sqrMagnitude;
 		
 		// Compares squared distance, so 0.2 means a radius near 0.45, and skips dividing by near
 		// zero.
-		if(distance > nullzone){
-		rb.AddForce(strengthOfAttraction * (direction.normalized/distance), ForceMode.Acceleration);
+		if(sqrDistance > nullzone){
+		rb.AddForce(strengthOfAttraction * (direction.normalized/sqrDistance), ForceMode.Acceleration);
 		}
 	}
 }

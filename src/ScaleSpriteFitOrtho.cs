@@ -13,13 +13,13 @@ public class ScaleSpriteFitOrtho : MonoBehaviour
 
         Vector2 spriteSize = sr.sprite.bounds.size;
 
-        float spriteToWorldRatioY = spriteSize.x/spriteSize.y;
+        float spriteRatio = spriteSize.x/spriteSize.y;
         
         // A sprite wider than the screen fits height, otherwise width, so it always covers the
         // screen. For a 4:3 sprite on a 16:9 screen, 1.33 < 1.78, so width fits.
-        bool h = (spriteToWorldRatioY > (((float)Screen.width/Screen.height)));
+        bool fitHeight = (spriteRatio > (((float)Screen.width/Screen.height)));
 
-        float scaleFactor = h ? worldScreenHeight/spriteSize.y : worldScreenWidth/spriteSize.x;
+        float scaleFactor = fitHeight ? worldScreenHeight/spriteSize.y : worldScreenWidth/spriteSize.x;
 
         sr.transform.localScale = new Vector3 (
             scaleFactor,

@@ -210,11 +210,11 @@ namespace fenlaro.ayo.service
 		public int countTotalSeeds ()
 		{
 			var totalSeeds = 0;
-			foreach (var seed in _board.player1Wells) {
-				totalSeeds += seed.seeds;
+			foreach (var well in _board.player1Wells) {
+				totalSeeds += well.seeds;
 			}
-			foreach (var seed in _board.player2Wells) {
-				totalSeeds += seed.seeds;
+			foreach (var well in _board.player2Wells) {
+				totalSeeds += well.seeds;
 			}
 			totalSeeds += _board.player1Pot.seeds;
 			totalSeeds += _board.player2Pot.seeds;

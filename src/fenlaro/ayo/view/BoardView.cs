@@ -73,9 +73,9 @@ namespace fenlaro.ayo.view
 		{
 			_starting = false;
 			// Integer Random.Range excludes the upper bound, so this is 0 to Count - 1.
-			var handSize = UnityEngine.Random.Range (0, currentBoard.player2Wells.Count);
+			var wellIndex = UnityEngine.Random.Range (0, currentBoard.player2Wells.Count);
 
-			dispatcher.Dispatch (new AyoActionEvent (AyoActionEvent.Type.USE_WELL, handSize));
+			dispatcher.Dispatch (new AyoActionEvent (AyoActionEvent.Type.USE_WELL, wellIndex));
 		}
 
 		private void UpdateCamera ()
@@ -83,9 +83,9 @@ namespace fenlaro.ayo.view
 			// Keeps the horizontal extent fixed across aspect ratios. With the defaults, 2.0 / 9 *
 			// 16 ≈ 3.556. On 1920x1080 the camera size is 3.556 / 1920 * 1080 = 2.0, and on
 			// 1024x768 it is 2.667.
-			float unitsPerPixel = orthographicSize / referenceAspectRatioHeight * referenceAspectRatioWidth;
+			float halfWidth = orthographicSize / referenceAspectRatioHeight * referenceAspectRatioWidth;
 
-			Camera.main.orthographicSize = (unitsPerPixel / Screen.width) * Screen.height;
+			Camera.main.orthographicSize = (halfWidth / Screen.width) * Screen.height;
 		}
 
 		public void setBoard (BoardVO board)

@@ -55,8 +55,8 @@ namespace fenlaro.ayo.view
         /// </summary>
         public void Share()
         {
-            string d = "Play Tidewater Ayo for FREE Available on Android and Facebook. Tidewater Drinks… The Original No.1 Prayer Drink\n\nAre you in touch with tradition?";
-            dispatcher.Dispatch(new FacebookPostEvent(FacebookPostEvent.Type.POST, "https://apps.facebook.com/YOUR_FACEBOOK_APP_ID", shareText, "Tidewater Ayo", d, "http://share.example/app/ShareImage.png"));
+            string description = "Play Tidewater Ayo for FREE Available on Android and Facebook. Tidewater Drinks… The Original No.1 Prayer Drink\n\nAre you in touch with tradition?";
+            dispatcher.Dispatch(new FacebookPostEvent(FacebookPostEvent.Type.POST, "https://apps.facebook.com/YOUR_FACEBOOK_APP_ID", shareText, "Tidewater Ayo", description, "http://share.example/app/ShareImage.png"));
         }
 
         public void Leaderboard()

@@ -25,8 +25,8 @@ namespace fenlaro.ayo.view
             // rebuild.
             string message = "Are you in touch with tradition?";
             
-            string str = "Can you beat me? Check out Tidewater Ayo, it's FREE. Available on Android and Facebook";
-            dispatcher.Dispatch(new FacebookInviteEvent(FacebookInviteEvent.Type.INVITE_FRIENDS, message, str));
+            string title = "Can you beat me? Check out Tidewater Ayo, it's FREE. Available on Android and Facebook";
+            dispatcher.Dispatch(new FacebookInviteEvent(FacebookInviteEvent.Type.INVITE_FRIENDS, message, title));
         }
 
         #region IPageView
