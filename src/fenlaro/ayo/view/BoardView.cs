@@ -275,7 +275,7 @@ namespace fenlaro.ayo.view
 			var physicalWell = playerOne ? physicalBoard.player1Wells [wellIndex] : physicalBoard.player2Wells [wellIndex];
 
 			for (int j = 0; j < well.seeds; j++) {
-				var seed = GameObject.Instantiate (seedPrefab) as GameObject;
+				var seed = GameObject.Instantiate (seedPrefab);
 				seed.transform.parent = transform;
 				// Seeds stack one collider height apart above the drop height so they don't spawn
 				// overlapping. With a height of 0.1, seed j = 2 sits 0.7 above the well.
