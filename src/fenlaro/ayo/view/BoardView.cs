@@ -321,7 +321,7 @@ namespace fenlaro.ayo.view
 		{
 			// Waits 0.2 s, moves for 0.2 s, then releases the seeds so physics drops them into the
 			// well.
-			hand.transform.DOMove (WellPosition (playerOne, wellIndex) + Vector3.up * DROP_HEIGHT, 0.2f).SetDelay (0.2f).OnComplete (() => {
+			hand.transform.DOMove (WellPosition (playerOne, wellIndex) + Vector3.up * DROP_HEIGHT, handMoveSpeed).SetDelay (handWaitSpeed).OnComplete (() => {
 
 				PhysicalWellVO well = playerOne ? physicalBoard.player1Wells [wellIndex] : physicalBoard.player2Wells [wellIndex];
 				var seeds = physicalBoard.player1Hand.RemoveRange (seedsRemove);
